@@ -1,0 +1,58 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+
+namespace GraphOfSystemDependencies.Structures
+{
+    public class Filter : INotifyPropertyChanged
+    {
+        private List<int> _consumerRisIdFilters = new List<int>();
+        private List<string> _providersRisIdFilters = new List<string>();
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>
+        /// A null assignment is replaced by an empty list, so readers never see null; a non-null
+        /// list is kept as the same instance, not copied.
+        /// </summary>
+        public List<int> SystemRisIdsFilters 
+        {
+            get
+            {
+                return _consumerRisIdFilters;
+            }
+            set 
+            {
+                if(value == null)
+                {
+                    _consumerRisIdFilters = new List<int>();
+                }
+                else 
+                    _consumerRisIdFilters = value;
+            }
+        }
+        public List<string> ServiceNamesFilters
+        {
+            get
+            {
+                return _providersRisIdFilters;
+            }
+            // Same rule as SystemRisIdsFilters: null becomes an empty list.
+            set
+            {
+                if (value == null)
+                {
+                    _providersRisIdFilters = new List<string>();
+                }
+                else
+                    _providersRisIdFilters = value;
+            }
+        }
+
+        /// <summary>
+        /// Neither setter calls this, so replacing a filter list raises no change notification.
+        /// </summary>
+        protected virtual void OnPropertyChanged(string propertyName = "")
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+    }
+}
