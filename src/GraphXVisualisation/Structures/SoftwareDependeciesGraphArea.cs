@@ -2,7 +2,7 @@ using System.Windows;
 using GraphX;
 using GraphX.Controls;
 using GraphX.Logic.Models;
-using QuickGraph;
+using QuikGraph;
 
 namespace GraphOfSystemDependencies.GraphXVisualisation.Structures
 {

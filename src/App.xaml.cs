@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace GraphOfSystemDependencies
+{
+    public partial class App : Application
+    {
+    }
+}
