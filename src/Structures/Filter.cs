@@ -27,6 +27,7 @@ namespace GraphOfSystemDependencies.Structures
                 }
                 else 
                     _consumerRisIdFilters = value;
+                OnPropertyChanged("SystemRisIdsFilters");
             }
         }
         public List<string> ServiceNamesFilters
@@ -44,11 +45,12 @@ namespace GraphOfSystemDependencies.Structures
                 }
                 else
                     _providersRisIdFilters = value;
+                OnPropertyChanged("ServiceNamesFilters");
             }
         }
 
         /// <summary>
-        /// Neither setter calls this, so replacing a filter list raises no change notification.
+        /// Both setters call this, so replacing a filter list notifies bound views.
         /// </summary>
         protected virtual void OnPropertyChanged(string propertyName = "")
         {

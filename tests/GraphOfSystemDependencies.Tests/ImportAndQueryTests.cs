@@ -75,6 +75,13 @@ namespace GraphOfSystemDependencies.Tests
             Assert.Equal(new List<string> { "Сеть", "Каталог" }, asset.GetAllServicesNames(new List<int>()));
             Assert.Equal(new List<int> { 12 }, asset.GetAllConsumersRisIds(new List<string> { "Каталог" }));
             Assert.Equal(new List<int> { 12, 45, 7 }, asset.GetAllConsumersRisIds(new List<string>()));
+
+            var filter = new Filter();
+            var changed = new List<string>();
+            filter.PropertyChanged += (sender, e) => changed.Add(e.PropertyName);
+            filter.SystemRisIdsFilters = new List<int> { 12 };
+            filter.ServiceNamesFilters = null;
+            Assert.Equal(new List<string> { "SystemRisIdsFilters", "ServiceNamesFilters" }, changed);
         }
 
         [Fact]
