@@ -5,8 +5,8 @@ namespace GraphOfSystemDependencies.Structures
 {
     public class Filter : INotifyPropertyChanged
     {
-        private List<int> _consumerRisIdFilters = new List<int>();
-        private List<string> _providersRisIdFilters = new List<string>();
+        private List<int> _systemRisIdsFilters = new List<int>();
+        private List<string> _serviceNamesFilters = new List<string>();
         public event PropertyChangedEventHandler PropertyChanged;
 
         /// <summary>
@@ -17,16 +17,16 @@ namespace GraphOfSystemDependencies.Structures
         {
             get
             {
-                return _consumerRisIdFilters;
+                return _systemRisIdsFilters;
             }
             set 
             {
                 if(value == null)
                 {
-                    _consumerRisIdFilters = new List<int>();
+                    _systemRisIdsFilters = new List<int>();
                 }
                 else 
-                    _consumerRisIdFilters = value;
+                    _systemRisIdsFilters = value;
                 OnPropertyChanged("SystemRisIdsFilters");
             }
         }
@@ -34,17 +34,17 @@ namespace GraphOfSystemDependencies.Structures
         {
             get
             {
-                return _providersRisIdFilters;
+                return _serviceNamesFilters;
             }
             // Same rule as SystemRisIdsFilters: null becomes an empty list.
             set
             {
                 if (value == null)
                 {
-                    _providersRisIdFilters = new List<string>();
+                    _serviceNamesFilters = new List<string>();
                 }
                 else
-                    _providersRisIdFilters = value;
+                    _serviceNamesFilters = value;
                 OnPropertyChanged("ServiceNamesFilters");
             }
         }
