@@ -54,35 +54,35 @@ namespace GraphOfSystemDependencies.Structures
             {
                 if (itSystem.SystemRisId <= 0)
                 {
-                    var systemInfo = 0;
+                    var risId = 0;
 
-                    var thirdChar = 9;
+                    var searchedLength = 9;
                     // Names shorter than nine characters are searched whole, so Substring does not
                     // overflow.
                     if (itSystem.SystemName.Length < 9)
                     {
-                        thirdChar = itSystem.SystemName.Length;
+                        searchedLength = itSystem.SystemName.Length;
                     }
 
-                    var systemName = itSystem.SystemName.Substring(0, thirdChar);
+                    var systemName = itSystem.SystemName.Substring(0, searchedLength);
 
                     var dotIndex = systemName.IndexOf('.');
-                    var undescoreIndex = systemName.IndexOf("_");
+                    var underscoreIndex = systemName.IndexOf("_");
                     if(dotIndex != -1)
                     {
-                        if (undescoreIndex != -1)
+                        if (underscoreIndex != -1)
                         {
-                            var systemNameToParse =  systemName.Substring(0, undescoreIndex + 1);
-                            int.TryParse(String.Join("", systemNameToParse.Where(c => Char.IsDigit(c))), out systemInfo);
+                            var systemNameToParse =  systemName.Substring(0, underscoreIndex + 1);
+                            int.TryParse(String.Join("", systemNameToParse.Where(c => Char.IsDigit(c))), out risId);
                         }
                         else
                         {
                             var systemNameToParse =  systemName.Substring(0, dotIndex + 1);
-                            int.TryParse(String.Join("", systemNameToParse.Where(c => Char.IsDigit(c))), out systemInfo);
+                            int.TryParse(String.Join("", systemNameToParse.Where(c => Char.IsDigit(c))), out risId);
                         }                 
                         itSystem.SystemName = itSystem.SystemName.Substring(dotIndex + 1);
                         
-                        itSystem.SystemRisId = systemInfo;
+                        itSystem.SystemRisId = risId;
                     }
                 }
             }

@@ -16,19 +16,19 @@ namespace GraphOfSystemDependencies.Entities.MapsForImportFromCsv
             /// </summary>
             public override object ConvertFromString(string text, CsvHelper.IReaderRow row, MemberMapData memberMapData)
             {
-                var systemInfo = 0;
-                var undescoreIndex = text.IndexOf("_");
-                if (undescoreIndex != -1)
+                var risId = 0;
+                var underscoreIndex = text.IndexOf("_");
+                if (underscoreIndex != -1)
                 {
-                    var systemNameToParse = text.Substring(0, undescoreIndex +1);
-                    int.TryParse(String.Join("", systemNameToParse.Where(c => Char.IsDigit(c))), out systemInfo);
+                    var textToParse = text.Substring(0, underscoreIndex +1);
+                    int.TryParse(String.Join("", textToParse.Where(c => Char.IsDigit(c))), out risId);
                 
-                    return systemInfo;
+                    return risId;
                 }
                 else
                 {
-                    int.TryParse(String.Join("", text.Where(c => Char.IsDigit(c))), out systemInfo);
-                    return systemInfo;
+                    int.TryParse(String.Join("", text.Where(c => Char.IsDigit(c))), out risId);
+                    return risId;
                 }
             }
         }
@@ -40,10 +40,10 @@ namespace GraphOfSystemDependencies.Entities.MapsForImportFromCsv
             /// </summary>
             public override object ConvertFromString(string text, CsvHelper.IReaderRow row, MemberMapData memberMapData)
             {
-                var systemInfo = 0;
-                if (int.TryParse(String.Join("", text.Where(c => Char.IsDigit(c))), out systemInfo))
+                var number = 0;
+                if (int.TryParse(String.Join("", text.Where(c => Char.IsDigit(c))), out number))
                 {
-                    return systemInfo;
+                    return number;
                 }
                 else
                     return null;
