@@ -22,18 +22,18 @@ namespace GraphOfSystemDependencies.GraphXVisualisation.Structures
             Name = String.IsNullOrEmpty(name) ? "Неизвестная система" : name;
             RisId = risId;
             Icon = new Label();
-            var v = new ResourceDictionary();
+            var icons = new ResourceDictionary();
             // The icon dictionary is loaded from a relative resource path on every construction.
-            v.Source = new Uri("GraphXVisualisation/Templates/Icons.xaml", UriKind.Relative);
+            icons.Source = new Uri("GraphXVisualisation/Templates/Icons.xaml", UriKind.Relative);
             if (risId!=null)
             {
                 Type = SoftwareType.System;
-                Icon.Content = v["ComputerWithGear_Icon"];
+                Icon.Content = icons["ComputerWithGear_Icon"];
             }
             else
             {
                 Type = SoftwareType.Service;
-                Icon.Content = v["Gears_Icon"];
+                Icon.Content = icons["Gears_Icon"];
             }
         }
 
