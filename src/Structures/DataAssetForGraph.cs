@@ -90,14 +90,12 @@ namespace GraphOfSystemDependencies.Structures
 
         public List<int> GetAllConsumersRisIds()
         {
-            var result = Data.Select(i => i.SystemRisId).Distinct().ToList();
-            return result;
+            return Data.Select(i => i.SystemRisId).Distinct().ToList();
         }
 
         public List<string> GetAllServicesNames()
         {
-            var result = Data.Select(i => i.ServiceName).Distinct().ToList();
-            return result;
+            return Data.Select(i => i.ServiceName).Distinct().ToList();
         }
 
 
@@ -113,10 +111,9 @@ namespace GraphOfSystemDependencies.Structures
             var result = new List<string>();
             foreach (var item in RisIds)
             {
-                result.AddRange(Data.Where(i => i.SystemRisId == item).Select(i => i.ServiceName).ToList());
+                result.AddRange(Data.Where(i => i.SystemRisId == item).Select(i => i.ServiceName));
             }
-            var listOfResults = result.Distinct().ToList();
-            return listOfResults;
+            return result.Distinct().ToList();
         }
 
         /// <summary>
@@ -131,10 +128,9 @@ namespace GraphOfSystemDependencies.Structures
             var result = new List<int>();
             foreach (var item in ServicesNames)
             {
-                result.AddRange(Data.Where(i => i.ServiceName == item).Select(i => i.SystemRisId).ToList());
+                result.AddRange(Data.Where(i => i.ServiceName == item).Select(i => i.SystemRisId));
             }
-            var listOfResults =  result.Distinct().ToList();
-            return listOfResults;
+            return result.Distinct().ToList();
         }
     }
 }

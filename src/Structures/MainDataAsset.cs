@@ -48,14 +48,12 @@ namespace GraphOfSystemDependencies.Structures
 
         public List<int> GetAllRisIds()
         {
-            var result = ListOfDependencies.Select(i => i.SystemRisId).Distinct().ToList();
-            return result;
+            return ListOfDependencies.Select(i => i.SystemRisId).Distinct().ToList();
         }
 
         public List<string> GetAllServicesNames()
         {
-            var result = ListOfDependencies.Select(i => i.ServiceName).Distinct().ToList();
-            return result;
+            return ListOfDependencies.Select(i => i.ServiceName).Distinct().ToList();
         }
     }
 
